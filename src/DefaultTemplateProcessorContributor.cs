@@ -6,7 +6,7 @@ namespace Ralronia.Abp.Notifications;
 /// <summary>
 /// Replaces each "{Key}" with its value; null values become empty strings.
 /// </summary>
-public class DefaultTemplateProcessorContributor : ITemplateProcessorContributor
+public class DefaultTemplateProcessorContributor : ITemplateProcessorContributor, ITransientDependency
 {
     public int GetOrder()
     {

@@ -2,13 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Volo.Abp.DependencyInjection;
 
 namespace Ralronia.Abp.Notifications;
 
 /// <summary>
 /// Runs every template contributor in order over one shared context and returns the final text.
 /// </summary>
-public class TemplateProcessor : ITemplateProcessor
+public class TemplateProcessor : ITemplateProcessor, ITransientDependency
 {
 
     protected IEnumerable<ITemplateProcessorContributor> Contributors { get; }
