@@ -96,7 +96,7 @@ public class NotificationTests
     private static async Task<IAbpApplicationWithInternalServiceProvider> StartAsync(
         Action<AbpApplicationCreationOptions>? optionsAction = null)
     {
-        var application = await AbpApplicationFactory.CreateAsync<AbpNotificationsModule>(options => optionsAction?.Invoke(options));
+        var application = await AbpApplicationFactory.CreateAsync<AbpNotificationsModule>(optionsAction);
         await application.InitializeAsync();
         return application;
     }
