@@ -54,7 +54,8 @@ public class NotificationTests
     [Fact]
     public async Task Contributors_RunByAscendingOrderWhateverTheirRegistration_AndSkipWhenTheyCannot()
     {
-        // Registered before the module's own contributors, though they must run after them.
+        // Registered before the module's own contributors; the signature one must still run after
+        // the actor contributor.
         using var application = await StartAsync(options =>
         {
             options.Services.AddTransient<INotificationDataContributor, SignatureContributor>();
